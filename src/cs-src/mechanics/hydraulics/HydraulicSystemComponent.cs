@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+using TwinCAT.Ads;
+
+
+namespace AppSinamicFansRunTimeReset
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            frmSinamicFanTimer f = new frmSinamicFanTimer();
+            Application.Run(f);
+        }
+    }
+}
