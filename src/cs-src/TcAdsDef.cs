@@ -120,6 +120,15 @@ namespace AppSinamicFansRunTimeReset
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct ST_PNIORecord
+    {
+        public UInt16 iIndex;
+        public UInt16 iLength;
+        public UInt16 iTransfer;
+        public UInt16 iReserved;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct ST_Dpv1Header
     {
         public byte iRequestRef;
@@ -291,6 +300,12 @@ namespace AppSinamicFansRunTimeReset
         eFb_ProfiBus = 1,
         eFb_ProfiNet = 2,
         eFb_Other = 3
+    }
+    public struct strParamProfiNetDPV1Comm
+    {
+        public AxisHardwareRef eAxisRef;
+        public byte[] byte260_Dpv1ReqDataPNet;
+        public byte[] byte240_Dpv1ResData;
     }
     public struct AR_Dpv1Buffer
     {

@@ -7,7 +7,21 @@ using TwinCAT.Ads;
 namespace AppSinamicFansRunTimeReset
 {
     //Ads Configuration Change Event
-    
+    public class AdsConfUpdateEventArgs : EventArgs
+    {
+        public int AdsFuncFeedback { get; set; }
+        public int AdsFuncUseRef { get; set; }
+        public AxisHardwareRef AxisRef { get; set; }
+    }
+
+    //Values of AdsConfUpdateEventArgs.AdsFuncUseRef (5: reading done)
+    public static class AdsFunctionUseRef
+    {
+        public const int ReadAdsState = 1;
+        public const int ReadDeviceInfo = 2;
+        public const int ReadRunTimeCntVal = 3;
+        public const int ResetRunTimeCntVal = 4;
+    }
 
     class Dpv1CommPNETDatabase
     {
@@ -1118,7 +1132,7 @@ namespace AppSinamicFansRunTimeReset
                         adsClientPLC.Read(hNewVarHandle, dataStream4NoOfProfibusCard);
                         iProfiNo = NrOfProfibusReader.ReadInt16();
                         
-                        dataStream4PortNo.Position = 0;
+                        dataStream4NoOfProfibusCard.Position = 0;
 
                         string strProfibusAddrExpression = string.Format("Ctrl.ProfibusCard[{0}].aNetId",
                             iProfiNo.ToString());
