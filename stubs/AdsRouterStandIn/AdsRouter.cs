@@ -39,7 +39,7 @@ namespace AdsRouterStandIn
         /// <summary>
         /// Drive parameters by "DO&lt;id&gt;.p&lt;number&gt;", such as "DO2.p251".
         /// </summary>
-        public Dictionary<string, uint> Parameters = new Dictionary<string, uint>();
+        public readonly Dictionary<string, uint> Parameters = new Dictionary<string, uint>();
 
         public AdsRouter(string machineFile, int port)
         {
