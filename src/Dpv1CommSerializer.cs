@@ -278,7 +278,7 @@ namespace AppSinamicFansRunTimeReset
                     this.ActDelayCountWhenBusy = 0;
                     this.args.eCS = this.eCS;
                     this.args.eActAxisRef = this.eActAxisRef;
-                    this.TimeScan.Stop();
+                    this.TimeScan.Start();
                     this.eCS = CommunicationState.WriteFeedback;
                     if (this.OnCommStateChanged != null)
                         this.OnCommStateChanged(this, args);
@@ -311,7 +311,7 @@ namespace AppSinamicFansRunTimeReset
                     break;
 
                 case CommunicationState.ErrorWriting:
-                    Console.WriteLine("TimeScan_Tick : Error - 4 Reading Trials failed");
+                    Console.WriteLine("TimeScan_Tick : Error - 4 Writing Trials failed");
                     this.args.eCS = this.eCS;
                     this.args.eActAxisRef = this.eActAxisRef;
                     this.TimeScan.Stop();

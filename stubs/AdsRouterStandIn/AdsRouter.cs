@@ -1,7 +1,7 @@
 // Stand-in, not Beckhoff's or Siemens' software: it plays the TwinCAT AMS router on 127.0.0.1, the PLC
 // (NetId 127.0.0.1.1.1, port 801) and the SINAMICS drive unit behind every field-bus card NetId that the
 // PLC lists, so that the tool can run without a machine. Every answer comes from the machine file
-// (see machine.txt) and what was written since.
+// (see machine.txt) and what was written since, but for the "device busy" answers that a test asks for.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +22,7 @@ namespace AdsRouterStandIn
         private const uint AmsErrTargetNotFound = 7;
         private const uint AdsErrInvalidGroup = 0x702;
         private const uint AdsErrSymbolNotFound = 0x710;
+        private const uint AdsErrDeviceBusy = 0x708;
         private const int DriveRecordAccess = 0xF823;
         private const int ProfibusRecordOffset = 0x2F;
         private const byte FormatError = 0x44;
@@ -40,6 +41,16 @@ namespace AdsRouterStandIn
         /// Drive parameters by "DO&lt;id&gt;.p&lt;number&gt;", such as "DO2.p251".
         /// </summary>
         public readonly Dictionary<string, uint> Parameters = new Dictionary<string, uint>();
+
+        /// <summary>
+        /// NetId of the field-bus card that the last drive request was addressed to.
+        /// </summary>
+        public string DriveNetId { get; private set; }
+
+        /// <summary>
+        /// How many of the next drive requests the drive unit answers with "device busy" (set by a test).
+        /// </summary>
+        public int BusyRequests;
 
         public AdsRouter(string machineFile, int port)
         {
@@ -165,8 +176,15 @@ namespace AdsRouterStandIn
             byte[] writeData = data.ReadBytes(writeLength);
 
             byte[] readData = new byte[0];
-            uint result = isPlc ? Plc(group, offset, readLength, writeData, ref readData)
-                                : DriveUnit(group, offset, writeData, ref readData);
+            uint result;
+            if (isPlc)
+                result = Plc(group, offset, readLength, writeData, ref readData);
+            else
+            {
+                DriveNetId = netId;
+                result = BusyRequests > 0 ? AdsErrDeviceBusy : DriveUnit(group, offset, writeData, ref readData);
+                if (BusyRequests > 0) BusyRequests--;
+            }
             if (readData.Length > readLength) Array.Resize(ref readData, readLength);
 
             MemoryStream answer = new MemoryStream();

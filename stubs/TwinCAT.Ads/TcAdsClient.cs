@@ -44,6 +44,12 @@ namespace TwinCAT.Ads
             Connect(new AmsNetId(netId), (AmsPort)port);
         }
 
+        public void Disconnect()
+        {
+            if (router != null) router.Close();
+            router = null;
+        }
+
         public int Read(int indexGroup, int indexOffset, AdsStream stream, int offset, int length)
         {
             BinaryWriter request = Request(12);

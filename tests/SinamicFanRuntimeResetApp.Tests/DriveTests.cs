@@ -59,6 +59,16 @@ namespace SinamicFanRuntimeResetApp.Tests
                 Assert.Equal(15092u, tool.Router.Parameters["DO6.p251"]);
                 Assert.Equal("000", tool.Text("txtRunTimeLineModule"));
                 Assert.True(tool.Get<Button>("btnUpdate").Enabled);
+                Assert.Equal("5.35.120.44.2.1", tool.Router.DriveNetId);
+
+                // another card chosen after a request, and a drive that is busy at first
+                tool.Choose("cmbBusSymbol", "ProfiNet[2]");
+                tool.Router.BusyRequests = 1;
+                tool.Click("btnResetCoolpick");
+                tool.PumpUntil(() => tool.Text("txtRunTimeCoolpick") == "0" && tool.Text("lblBusy") == "Idle");
+
+                Assert.Equal(0u, tool.Router.Parameters["DO4.p251"]);
+                Assert.Equal("5.35.120.44.3.1", tool.Router.DriveNetId);
             }
         }
 

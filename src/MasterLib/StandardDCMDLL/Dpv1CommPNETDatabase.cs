@@ -250,7 +250,7 @@ namespace AppSinamicFansRunTimeReset
                     
                     break;
                 case CommunicationState.ErrorWriting:
-                    Console.WriteLine("Dpv1Handler_OnCommStateChanged : Error, reading failed");
+                    Console.WriteLine("Dpv1Handler_OnCommStateChanged : Error, writing failed");
                     break;
                 case CommunicationState.SuccessWriting:
                     ReadoutActFanRuntime(eCurAxis, NetId); //Immediatly read back
@@ -1089,7 +1089,8 @@ namespace AppSinamicFansRunTimeReset
                         string result = new string(AdsReader.ReadChars(length));
                         result = result.Substring(0, result.IndexOf('\0'));
 
-                        if (MyNetId == null) MyNetId = new AmsNetId(result);
+                        MyNetId = new AmsNetId(result);
+                        adsClient.Disconnect(); //next request goes to this card
 
                         _AmsNetIdProfiNet = result;
                         Console.WriteLine("AdsNetId is {0}", result);
@@ -1144,7 +1145,8 @@ namespace AppSinamicFansRunTimeReset
                         string result = new string(AdsReader.ReadChars(length));
                         result = result.Substring(0, result.IndexOf('\0'));
 
-                        if (MyNetId == null) MyNetId = new AmsNetId(result);
+                        MyNetId = new AmsNetId(result);
+                        adsClient.Disconnect(); //next request goes to this card
 
                         _AmsNetIdProfiNet = result;
                         Console.WriteLine("AdsNetId is {0}", result);
