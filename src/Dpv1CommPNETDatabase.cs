@@ -323,7 +323,7 @@ namespace AppSinamicFansRunTimeReset
             
         }
 
-        private void DriveAxisCommSetup_CongigHasChanged(object sender, CongigHasChangedEventArgs e)
+        private void DriveAxisCommSetup_ConfigHasChanged(object sender, ConfigHasChangedEventArgs e)
         {
             Console.WriteLine("Middle Class");
         }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace AppSinamicFansRunTimeReset
 {
     //Events of the DPV1 request data of one axis
-    public class CongigHasChangedEventArgs : EventArgs
+    public class ConfigHasChangedEventArgs : EventArgs
     {
         public AxisHardwareRef AxisRef { get; set; }
         public bool IsConfig { get; set; }
@@ -27,7 +27,7 @@ namespace AppSinamicFansRunTimeReset
     /// </summary>
     public class Dpv1ReadReqPkgPNETData
     {
-        public delegate void ConfigHasChanged(object sender, CongigHasChangedEventArgs e);
+        public delegate void ConfigHasChanged(object sender, ConfigHasChangedEventArgs e);
         public event ConfigHasChanged OnConfigHasChanged;
 
         public delegate void CommunicationInProgress(object sender, CommunicationProgressEventArgs e);
@@ -97,7 +97,7 @@ namespace AppSinamicFansRunTimeReset
             ReqPkg.WriteData.stDpv1ReqHeader.iAxis = iDriveId;
             IsConfig = bIsConfig;
 
-            CongigHasChangedEventArgs args = new CongigHasChangedEventArgs();
+            ConfigHasChangedEventArgs args = new ConfigHasChangedEventArgs();
             args.AxisRef = ReqPkg.AxisRef.AxisHardwareRef;
             args.IsConfig = bIsConfig;
             if (OnConfigHasChanged != null) OnConfigHasChanged(this, args);

@@ -211,7 +211,7 @@ namespace AppSinamicFansRunTimeReset
         public E_PD_Dpv1Error eErrorId;
     }
 
-    public struct ST_DpvST_Dpv1ValueHeaderEx1ParamAddrEx
+    public struct ST_Dpv1ValueHeaderEx
     {
         public E_PD_Datatype eFormat;
         public byte iNumOfValues;

@@ -97,7 +97,7 @@ namespace AppSinamicFansRunTimeReset
 
         }
 
-        private void DriveAxisCommSetup_CongigHasChanged(object sender, CongigHasChangedEventArgs e)
+        private void DriveAxisCommSetup_ConfigHasChanged(object sender, ConfigHasChangedEventArgs e)
         {
             Console.WriteLine(e.AxisRef);
 
@@ -256,31 +256,31 @@ namespace AppSinamicFansRunTimeReset
             this.MachineSpec.IpAddressOfFieldBus = txtIpAddress.Text;
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.LineModule].OnConfigHasChanged += 
-                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_CongigHasChanged);
+                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_ConfigHasChanged);
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.Conveyor].OnConfigHasChanged += 
-                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_CongigHasChanged);
+                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_ConfigHasChanged);
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.ToolingPlateMaster].OnConfigHasChanged +=
-                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_CongigHasChanged);
+                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_ConfigHasChanged);
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.ToolingPlateSlave].OnConfigHasChanged +=
-                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_CongigHasChanged);
+                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_ConfigHasChanged);
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.ToolingCoolPick].OnConfigHasChanged +=
-                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_CongigHasChanged);
+                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_ConfigHasChanged);
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.PumpMotor].OnConfigHasChanged +=
-                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_CongigHasChanged);
+                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_ConfigHasChanged);
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.ClampLock].OnConfigHasChanged +=
-                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_CongigHasChanged);
+                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_ConfigHasChanged);
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.MoldStroke].OnConfigHasChanged +=
-                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_CongigHasChanged);
+                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_ConfigHasChanged);
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.Injection].OnConfigHasChanged +=
-                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_CongigHasChanged);
+                new Dpv1ReadReqPkgPNETData.ConfigHasChanged(DriveAxisCommSetup_ConfigHasChanged);
 
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.LineModule].OnChangeOfCommunicationProgress += new Dpv1ReadReqPkgPNETData.CommunicationInProgress(DriveAxisCommSetup_ChangeOfCommunicationProgress);
             SinamicsDpv1Comm.DriveAxisCommSetup[(int)AxisHardwareRef.Conveyor].OnChangeOfCommunicationProgress += new Dpv1ReadReqPkgPNETData.CommunicationInProgress(DriveAxisCommSetup_ChangeOfCommunicationProgress);
