@@ -2,8 +2,6 @@ using TwinCAT;
 using TwinCAT.Ads;
 using System;
 using System.Windows.Forms;
-using TwinCAT;
-using TwinCAT.Ads;
 using Timer = System.Windows.Forms.Timer;
 
 

@@ -163,7 +163,6 @@ namespace AppSinamicFansRunTimeReset
             byte[] tempWriteStream;
             byte[] tempReadFBStream;
             byte[] tempWriteStreamPB = new byte[16];
-            byte[] tempReadFBStreamPB;
             byte[] tempHeaderStreamPB = new byte[11];
             
             switch (e.eCS)
@@ -207,8 +206,8 @@ namespace AppSinamicFansRunTimeReset
                     Console.WriteLine("Dpv1Handler_OnCommStateChanged : Error, reading failed");
                     break;
                 case CommunicationState.SuccessReading:
-                    AdsComUpdateArgs.AdsFuncFeedback = (int)0;
-                    AdsComUpdateArgs.AdsFuncUseRef = (int)5;
+                    AdsComUpdateArgs.AdsFuncFeedback = 0;
+                    AdsComUpdateArgs.AdsFuncUseRef = 5;
                     AdsComUpdateArgs.AxisRef = eCurAxis;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
                     break;
@@ -354,16 +353,12 @@ namespace AppSinamicFansRunTimeReset
             ReadWriteStreams.byte260_Dpv1ReqDataPNet = SendStream;
             //Configure Communication connection
             //configureing physical ip address
-            MyPort = (AmsPort)(int)PortNo;
+            MyPort = (AmsPort)PortNo;
             if (MyNetId == null) MyNetId = new AmsNetId(IpAddress);
 
             //Send data
             //Modified Stream Length: 10 byte packed with header
             AdsStream ReadMsgStreamPB = new AdsStream(10);
-
-            //Allocate buffer for reading
-            //Result Length: Always 240 byte
-            AdsStream AnswerMsgStreamPB = new AdsStream(240);
 
             //Write data to stream
             ReadMsgStreamPB.Position = 0;
@@ -379,9 +374,9 @@ namespace AppSinamicFansRunTimeReset
             {
                 try
                 {
-                    adsClient.Write((int)0, (int)0x2F, ReadMsgStreamPB, 0, 10);
-                    AdsComUpdateArgs.AdsFuncFeedback = (int)0;
-                    AdsComUpdateArgs.AdsFuncUseRef = (int)1;
+                    adsClient.Write(0, 0x2F, ReadMsgStreamPB, 0, 10);
+                    AdsComUpdateArgs.AdsFuncFeedback = 0;
+                    AdsComUpdateArgs.AdsFuncUseRef = 1;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
                 }
@@ -390,16 +385,16 @@ namespace AppSinamicFansRunTimeReset
                     AdsErrorCode OutputErrorReport = AdsExcept.ErrorCode;
 
                     AdsComUpdateArgs.AdsFuncFeedback = (int)OutputErrorReport;
-                    AdsComUpdateArgs.AdsFuncUseRef = (int)1;
+                    AdsComUpdateArgs.AdsFuncUseRef = 1;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
 
-                    switch ((uint)OutputErrorReport)
+                    switch (OutputErrorReport)
                     {
-                        case ((uint)AdsErrorCode.NoError):
+                        case AdsErrorCode.NoError:
                             Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.SendWriteIsBusy);
                             break;
-                        case ((uint)AdsErrorCode.DeviceBusy):
+                        case AdsErrorCode.DeviceBusy:
                             Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.SendReadIsBusy);
                             break;
                         default:
@@ -425,7 +420,7 @@ namespace AppSinamicFansRunTimeReset
             ReadWriteStreams.byte260_Dpv1ReqDataPNet = SendStream;
             //Configure Communication connection
             //configureing physical ip address
-            MyPort = (AmsPort)(int)PortNo;
+            MyPort = (AmsPort)PortNo;
             if (MyNetId == null) MyNetId = new AmsNetId(IpAddress);
 
             //Send data
@@ -451,10 +446,10 @@ namespace AppSinamicFansRunTimeReset
                 try
                 {
                     int ReturnVal = 
-                        adsClient.ReadWrite((int)0xF823, (int)0x00, AnswerMsgStream, 0, 240, 
+                        adsClient.ReadWrite(0xF823, 0x00, AnswerMsgStream, 0, 240, 
                         WriteMsgStream, 0, 30);
                     AdsComUpdateArgs.AdsFuncFeedback = ReturnVal;
-                    AdsComUpdateArgs.AdsFuncUseRef = (int)1;
+                    AdsComUpdateArgs.AdsFuncUseRef = 1;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
                     if (ReturnVal == (int)AdsErrorCode.DeviceBusy ||
@@ -468,16 +463,16 @@ namespace AppSinamicFansRunTimeReset
                     AdsErrorCode OutputErrorReport = AdsExcept.ErrorCode;
 
                     AdsComUpdateArgs.AdsFuncFeedback = (int)OutputErrorReport;
-                    AdsComUpdateArgs.AdsFuncUseRef = (int)1;
+                    AdsComUpdateArgs.AdsFuncUseRef = 1;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
 
-                    switch ((uint)OutputErrorReport)
+                    switch (OutputErrorReport)
                     {
-                        case ((uint)AdsErrorCode.NoError):
+                        case AdsErrorCode.NoError:
                             Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.SendWriteIsBusy);
                             break;
-                        case ((uint)AdsErrorCode.DeviceBusy):
+                        case AdsErrorCode.DeviceBusy:
                             Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.SendReadIsBusy);
                             break;
                         default:
@@ -504,16 +499,12 @@ namespace AppSinamicFansRunTimeReset
 
             //Configure Communication connection
             //configureing physical ip address
-            MyPort = (AmsPort)(int)PortNo;
+            MyPort = (AmsPort)PortNo;
             if (MyNetId == null) MyNetId = new AmsNetId(IpAddress);
 
             //Send data
             //Ads Stream for writing + reading
             AdsStream WriteMsgStream = new AdsStream(16);
-
-            //Allocate buffer for reading
-            //byte240_Dpv1ResData
-            AdsStream AnswerMsgStream = new AdsStream(240);
 
             //Write data to stream
             WriteMsgStream.Position = 0;
@@ -529,9 +520,9 @@ namespace AppSinamicFansRunTimeReset
             {
                 try
                 {
-                    adsClient.Write((int)0, (int)0x2F, WriteMsgStream, 0, 16);
-                    AdsComUpdateArgs.AdsFuncFeedback = (int)0;
-                    AdsComUpdateArgs.AdsFuncUseRef = (int)3;
+                    adsClient.Write(0, 0x2F, WriteMsgStream, 0, 16);
+                    AdsComUpdateArgs.AdsFuncFeedback = 0;
+                    AdsComUpdateArgs.AdsFuncUseRef = 3;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
                 }
@@ -540,16 +531,16 @@ namespace AppSinamicFansRunTimeReset
                     AdsErrorCode OutputErrorReport = AdsExcept.ErrorCode;
 
                     AdsComUpdateArgs.AdsFuncFeedback = (int)OutputErrorReport;
-                    AdsComUpdateArgs.AdsFuncUseRef = (int)3;
+                    AdsComUpdateArgs.AdsFuncUseRef = 3;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
 
-                    switch ((uint)OutputErrorReport)
+                    switch (OutputErrorReport)
                     {
-                        case ((uint)AdsErrorCode.NoError):
+                        case AdsErrorCode.NoError:
                             Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.SendWriteIsBusy);
                             break;
-                        case ((uint)AdsErrorCode.DeviceBusy):
+                        case AdsErrorCode.DeviceBusy:
                             Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.SendWriteIsBusy);
                             break;
                         default:
@@ -576,7 +567,7 @@ namespace AppSinamicFansRunTimeReset
 
             //Configure Communication connection
             //configureing physical ip address
-            MyPort = (AmsPort)(int)PortNo;
+            MyPort = (AmsPort)PortNo;
             if (MyNetId == null) MyNetId = new AmsNetId(IpAddress);
 
             //Send data
@@ -602,10 +593,10 @@ namespace AppSinamicFansRunTimeReset
                 try
                 {
                     int ReturnVal = 
-                        adsClient.ReadWrite((int)0xF823, (int)0x00, AnswerMsgStream, 0, 240, 
+                        adsClient.ReadWrite(0xF823, 0x00, AnswerMsgStream, 0, 240, 
                         WriteMsgStream, 0, 36);
                     AdsComUpdateArgs.AdsFuncFeedback = ReturnVal;
-                    AdsComUpdateArgs.AdsFuncUseRef = (int)3;
+                    AdsComUpdateArgs.AdsFuncUseRef = 3;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
                     if (ReturnVal == (int)AdsErrorCode.DeviceBusy)
@@ -618,16 +609,16 @@ namespace AppSinamicFansRunTimeReset
                     AdsErrorCode OutputErrorReport = AdsExcept.ErrorCode;
 
                     AdsComUpdateArgs.AdsFuncFeedback = (int)OutputErrorReport;
-                    AdsComUpdateArgs.AdsFuncUseRef = (int)3;
+                    AdsComUpdateArgs.AdsFuncUseRef = 3;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
 
-                    switch ((uint)OutputErrorReport)
+                    switch (OutputErrorReport)
                     {
-                        case ((uint)AdsErrorCode.NoError):
+                        case AdsErrorCode.NoError:
                             Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.SendWriteIsBusy);
                             break;
-                        case ((uint)AdsErrorCode.DeviceBusy):
+                        case AdsErrorCode.DeviceBusy:
                             Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.SendWriteIsBusy);
                             break;
                         default:
@@ -655,7 +646,7 @@ namespace AppSinamicFansRunTimeReset
 
             //Configure Communication connection
             //configureing physical ip address
-            MyPort = (AmsPort)(int)PortNo;
+            MyPort = (AmsPort)PortNo;
             if (MyNetId == null) MyNetId = new AmsNetId(NetId);
 
             //Ads Stream for writing Header + reading
@@ -679,15 +670,15 @@ namespace AppSinamicFansRunTimeReset
             {
                 try
                 {
-                    int ReturnVal = adsClient.Read((int)0, (int)0x2F, AnswerMsgStreamPB, 0, 240);
+                    int ReturnVal = adsClient.Read(0, 0x2F, AnswerMsgStreamPB, 0, 240);
                     AdsComUpdateArgs.AdsFuncFeedback = ReturnVal;
                     if (eDir == CommDirection.Read)
                     {
-                        AdsComUpdateArgs.AdsFuncUseRef = (int)2;
+                        AdsComUpdateArgs.AdsFuncUseRef = 2;
                     }
                     else
                     {
-                        AdsComUpdateArgs.AdsFuncUseRef = (int)4;
+                        AdsComUpdateArgs.AdsFuncUseRef = 4;
                     }
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
@@ -769,20 +760,20 @@ namespace AppSinamicFansRunTimeReset
                     AdsComUpdateArgs.AdsFuncFeedback = (int)OutputErrorReport;
                     if (eDir == CommDirection.Read)
                     {
-                        AdsComUpdateArgs.AdsFuncUseRef = (int)2;
+                        AdsComUpdateArgs.AdsFuncUseRef = 2;
                     }
                     else
                     {
-                        AdsComUpdateArgs.AdsFuncUseRef = (int)4;
+                        AdsComUpdateArgs.AdsFuncUseRef = 4;
                     }
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
 
-                    switch ((uint)OutputErrorReport)
+                    switch (OutputErrorReport)
                     {
-                        case ((uint)AdsErrorCode.NoError):
-                        case ((uint)AdsErrorCode.DeviceBusy):
-                        case ((uint)AdsErrorCode.DeviceAccessDenied):
+                        case AdsErrorCode.NoError:
+                        case AdsErrorCode.DeviceBusy:
+                        case AdsErrorCode.DeviceAccessDenied:
                             if (eDir == CommDirection.Read)
                             {
                                 Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.ErrorReading);
@@ -826,7 +817,7 @@ namespace AppSinamicFansRunTimeReset
 
             //Configure Communication connection
             //configureing physical ip address
-            MyPort = (AmsPort)(int)PortNo;
+            MyPort = (AmsPort)PortNo;
             if (MyNetId == null) MyNetId = new AmsNetId(NetId);
 
             //Ads Stream for writing + reading
@@ -850,15 +841,15 @@ namespace AppSinamicFansRunTimeReset
             {
                 try
                 {
-                    int ReturnVal = adsClient.ReadWrite((int)0xF823, (int)0x00, AnswerMsgStream, 0, 240, WriteMsgStream, 0, 20);
+                    int ReturnVal = adsClient.ReadWrite(0xF823, 0x00, AnswerMsgStream, 0, 240, WriteMsgStream, 0, 20);
                     AdsComUpdateArgs.AdsFuncFeedback = ReturnVal;
                     if (eDir == CommDirection.Read)
                     {
-                        AdsComUpdateArgs.AdsFuncUseRef = (int)2;
+                        AdsComUpdateArgs.AdsFuncUseRef = 2;
                     }
                     else
                     {
-                        AdsComUpdateArgs.AdsFuncUseRef = (int)4;
+                        AdsComUpdateArgs.AdsFuncUseRef = 4;
                     }
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
@@ -940,20 +931,20 @@ namespace AppSinamicFansRunTimeReset
                     AdsComUpdateArgs.AdsFuncFeedback = (int)OutputErrorReport;
                     if (eDir == CommDirection.Read)
                     {
-                        AdsComUpdateArgs.AdsFuncUseRef = (int)2;
+                        AdsComUpdateArgs.AdsFuncUseRef = 2;
                     }
                     else
                     {
-                        AdsComUpdateArgs.AdsFuncUseRef = (int)4;
+                        AdsComUpdateArgs.AdsFuncUseRef = 4;
                     }
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
 
-                    switch ((uint)OutputErrorReport)
+                    switch (OutputErrorReport)
                     {
-                        case ((uint)AdsErrorCode.NoError):
-                        case ((uint)AdsErrorCode.DeviceBusy):
-                        case ((uint)AdsErrorCode.DeviceAccessDenied):
+                        case AdsErrorCode.NoError:
+                        case AdsErrorCode.DeviceBusy:
+                        case AdsErrorCode.DeviceAccessDenied:
                             if (eDir == CommDirection.Read)
                             {
                                 Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.ErrorReading);
@@ -1111,7 +1102,7 @@ namespace AppSinamicFansRunTimeReset
                             "Ctrl.ServoDrives[1].ServoDrivesS120.sParamHmiS120.iProfibusSlaveAdr");
                         adsClientPLC.Read(hNewVarHandle, dataStream4PortNo);
                         Data16 = (uint)PortNoReader.ReadInt16();
-                        Data16 = (uint)Data16 + 4096;
+                        Data16 = Data16 + 4096;
                         dataStream4PortNo.Position = 0;
 
                         _PortNo = Data16;
@@ -1186,7 +1177,7 @@ namespace AppSinamicFansRunTimeReset
                 {
                     hNewVarHandle = adsClientPLC.CreateVariableHandle(strIdSymbol);
                     adsClientPLC.Read(hNewVarHandle, dataStream4AxisID);
-                    Data8 = (uint)DrvIdReader.ReadByte();
+                    Data8 = DrvIdReader.ReadByte();
                     dataStream4AxisID.Position = 0;
                     Console.WriteLine("ID is {0} for {1}", Data8, strIdSymbol);
                 }

@@ -13,8 +13,7 @@ namespace AppSinamicFansRunTimeReset
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            frmSinamicFanTimer f = new frmSinamicFanTimer();
-            Application.Run(f);
+            Application.Run(new frmSinamicFanTimer());
         }
     }
 }

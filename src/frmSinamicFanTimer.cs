@@ -148,7 +148,7 @@ namespace AppSinamicFansRunTimeReset
         private void Dpv1Handler_OnCommStateUpdate(object sender, CommStateChangedEventArgs e)
         {
             progrBarCommunication[(int)e.eActAxisRef].Visible = true;
-            progrBarCommunication[(int)e.eActAxisRef].Value = (int)e.Progress;
+            progrBarCommunication[(int)e.eActAxisRef].Value = e.Progress;
 
             if (e.eCS == CommunicationState.Idle)
             {
@@ -208,7 +208,7 @@ namespace AppSinamicFansRunTimeReset
                 case AdsFunctionUseRef.ReadDeviceInfo:
                 case AdsFunctionUseRef.ReadRunTimeCntVal:
                 case AdsFunctionUseRef.ResetRunTimeCntVal:
-                    lblRunTimeActual[(int)e.AxisRef].Text = (string.Format("Func{0} - E {1}", e.AdsFuncUseRef, e.AdsFuncFeedback));
+                    lblRunTimeActual[(int)e.AxisRef].Text = string.Format("Func{0} - E {1}", e.AdsFuncUseRef, e.AdsFuncFeedback);
                     break;
                 default:
                     if (MachineSpec.eProductLine == e_ProductLine.e_Barrier)
@@ -368,11 +368,11 @@ namespace AppSinamicFansRunTimeReset
                     do
                     {
                         ActAxisIdx++;
-                    } while ((SinamicsDpv1Comm.IsConfig[(int)ActAxisIdx] == false) &&
+                    } while ((SinamicsDpv1Comm.IsConfig[ActAxisIdx] == false) &&
                              (ActAxisIdx < (int)AxisHardwareRef.Injection));
 
 
-                    if (SinamicsDpv1Comm.IsConfig[(int)ActAxisIdx] == true)
+                    if (SinamicsDpv1Comm.IsConfig[ActAxisIdx] == true)
                     {
                         ActAxisRef = (AxisHardwareRef)ActAxisIdx;
                         SinamicsDpv1Comm.ReadoutActFanRuntime(ActAxisRef, 
@@ -436,7 +436,7 @@ namespace AppSinamicFansRunTimeReset
 
         private void cmbxClampSize_SelectedIndexChanged(object sender, EventArgs e)
         {
-            MachineSpec.ClampSize = (string)cmbxClampSize.Text;
+            MachineSpec.ClampSize = cmbxClampSize.Text;
             ValidateConfiguration();
         }
 
@@ -859,11 +859,7 @@ namespace AppSinamicFansRunTimeReset
 
         private int AxisIdInPlc(AxisHardwareRef eAxisRef)
         {
-            string IdPlc = strIdSymbolName[(int)eAxisRef];
-
-            int iRetVal = SinamicsDpv1Comm.DriveIdFromPLC(IdPlc);
-
-            return iRetVal;
+            return SinamicsDpv1Comm.DriveIdFromPLC(strIdSymbolName[(int)eAxisRef]);
         }
 
 
