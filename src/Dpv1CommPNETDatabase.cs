@@ -206,7 +206,7 @@ namespace AppSinamicFansRunTimeReset
                     Console.WriteLine("Dpv1Handler_OnCommStateChanged : Error, reading failed");
                     break;
                 case CommunicationState.SuccessReading:
-                    AdsComUpdateArgs.AdsFuncFeedback = 0;
+                    AdsComUpdateArgs.AdsFuncFeedback = (int)AdsErrorCode.NoError;
                     AdsComUpdateArgs.AdsFuncUseRef = 5;
                     AdsComUpdateArgs.AxisRef = eCurAxis;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
@@ -375,7 +375,7 @@ namespace AppSinamicFansRunTimeReset
                 try
                 {
                     adsClient.Write(0, 0x2F, ReadMsgStreamPB, 0, 10);
-                    AdsComUpdateArgs.AdsFuncFeedback = 0;
+                    AdsComUpdateArgs.AdsFuncFeedback = (int)AdsErrorCode.NoError;
                     AdsComUpdateArgs.AdsFuncUseRef = 1;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
@@ -521,7 +521,7 @@ namespace AppSinamicFansRunTimeReset
                 try
                 {
                     adsClient.Write(0, 0x2F, WriteMsgStream, 0, 16);
-                    AdsComUpdateArgs.AdsFuncFeedback = 0;
+                    AdsComUpdateArgs.AdsFuncFeedback = (int)AdsErrorCode.NoError;
                     AdsComUpdateArgs.AdsFuncUseRef = 3;
                     AdsComUpdateArgs.AxisRef = eAxisRef;
                     if (OnAdsConfUpdate != null) OnAdsConfUpdate(this, AdsComUpdateArgs);
@@ -720,7 +720,7 @@ namespace AppSinamicFansRunTimeReset
                             }
                             else if (eDir == CommDirection.Write)
                             {
-                                if (ReadFeedbackError == (byte)68)
+                                if (ReadFeedbackError == (byte)E_PD_Datatype.ePD_ERROR)
                                 {
                                     Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.ErrorWriting);
                                 }
@@ -891,7 +891,7 @@ namespace AppSinamicFansRunTimeReset
                             }
                             else if (eDir == CommDirection.Write)
                             {
-                                if (ReadFeedbackError == (byte)68)
+                                if (ReadFeedbackError == (byte)E_PD_Datatype.ePD_ERROR)
                                 {
                                     Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.ErrorWriting);
                                 }

@@ -683,7 +683,7 @@ namespace AppSinamicFansRunTimeReset
             FanIndex[(int)AxisHardwareRef.ClampLock] = 0;
             FanIndex[(int)AxisHardwareRef.MoldStroke] = 0;
             FanIndex[(int)AxisHardwareRef.Injection] = 0;
-            FanIndex[10] = 0;
+            FanIndex[(int)AxisHardwareRef.CU1] = 0;
 
             switch (MachineSpec.eProductLine)
             {
@@ -696,7 +696,7 @@ namespace AppSinamicFansRunTimeReset
 					FanIndex[(int)AxisHardwareRef.ClampLock] = 0;
                     FanIndex[(int)AxisHardwareRef.MoldStroke] = 0;
                     FanIndex[(int)AxisHardwareRef.Injection] = 0;
-                    FanIndex[10] = 0;
+                    FanIndex[(int)AxisHardwareRef.CU1] = 0;
 
 					if ((MachineSpec.ClampSize == "225") || 
                         (MachineSpec.ClampSize == "300"))
@@ -719,7 +719,7 @@ namespace AppSinamicFansRunTimeReset
 					FanIndex[(int)AxisHardwareRef.ClampLock] = 0;
                     FanIndex[(int)AxisHardwareRef.MoldStroke] = 0;
                     FanIndex[(int)AxisHardwareRef.Injection] = 0;
-                    FanIndex[10] = 0;
+                    FanIndex[(int)AxisHardwareRef.CU1] = 0;
 
 					if (MachineSpec.ClampSize == "500")
                     {
@@ -741,7 +741,7 @@ namespace AppSinamicFansRunTimeReset
                     FanIndex[(int)AxisHardwareRef.ClampLock] = 6;
                     FanIndex[(int)AxisHardwareRef.MoldStroke] = 0;
                     FanIndex[(int)AxisHardwareRef.Injection] = 0;
-                    FanIndex[10] = 0;
+                    FanIndex[(int)AxisHardwareRef.CU1] = 0;
 
 					if ((MachineSpec.ClampSize == "225") || (MachineSpec.ClampSize == "300"))
                     {
@@ -761,7 +761,7 @@ namespace AppSinamicFansRunTimeReset
                     FanIndex[(int)AxisHardwareRef.PumpMotor] = 0;
                     FanIndex[(int)AxisHardwareRef.MoldStroke] = 0;
                     FanIndex[(int)AxisHardwareRef.Injection] = 0;
-                    FanIndex[10] = 0;
+                    FanIndex[(int)AxisHardwareRef.CU1] = 0;
 
                     if ((MachineSpec.ClampSize == "225") || (MachineSpec.ClampSize == "300"))
                     {
@@ -792,7 +792,7 @@ namespace AppSinamicFansRunTimeReset
                     FanIndex[(int)AxisHardwareRef.ClampLock] = 3;
                     FanIndex[(int)AxisHardwareRef.MoldStroke] = 4;
                     FanIndex[(int)AxisHardwareRef.Injection] = 1;
-                    FanIndex[10] = 0;
+                    FanIndex[(int)AxisHardwareRef.CU1] = 0;
                     break;
                 case e_ProductLine.e_Barrier:
                     FanIndex[(int)AxisHardwareRef.LineModule] = 0;
