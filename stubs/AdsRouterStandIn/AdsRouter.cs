@@ -182,8 +182,13 @@ namespace AdsRouterStandIn
             else
             {
                 DriveNetId = netId;
-                result = BusyRequests > 0 ? AdsErrDeviceBusy : DriveUnit(group, offset, writeData, ref readData);
-                if (BusyRequests > 0) BusyRequests--;
+                if (BusyRequests > 0)
+                {
+                    BusyRequests--;
+                    result = AdsErrDeviceBusy;
+                }
+                else
+                    result = DriveUnit(group, offset, writeData, ref readData);
             }
             if (readData.Length > readLength) Array.Resize(ref readData, readLength);
 
