@@ -801,7 +801,8 @@ namespace AppSinamicFansRunTimeReset
             else
             {
                 //not connected
-                Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.ErrorReading);
+                Dpv1Handler.ReqUpdate(eAxisRef,
+                    eDir == CommDirection.Write ? CommunicationState.ErrorWriting : CommunicationState.ErrorReading);
             }
         }
 
@@ -972,7 +973,8 @@ namespace AppSinamicFansRunTimeReset
             else
             {
                 //not connected
-                Dpv1Handler.ReqUpdate(eAxisRef, CommunicationState.ErrorReading);
+                Dpv1Handler.ReqUpdate(eAxisRef,
+                    eDir == CommDirection.Write ? CommunicationState.ErrorWriting : CommunicationState.ErrorReading);
             }
         }
 
@@ -1056,6 +1058,7 @@ namespace AppSinamicFansRunTimeReset
                         hNewVarHandle = adsClientPLC.CreateVariableHandle(
                             "Ctrl.EtherCatMonitoring.iSinamicsAdsPort");
                         adsClientPLC.Read(hNewVarHandle, dataStream4PortNo);
+                        adsClientPLC.DeleteVariableHandle(hNewVarHandle);
                         Data16 = (uint)PortNoReader.ReadInt16();
                         dataStream4PortNo.Position = 0;
 
@@ -1077,6 +1080,7 @@ namespace AppSinamicFansRunTimeReset
                         hNewVarHandle =
                             adsClientPLC.CreateVariableHandle(AmsNetIdSymbol);
                         int length = adsClientPLC.Read(hNewVarHandle, workStream);
+                        adsClientPLC.DeleteVariableHandle(hNewVarHandle);
                         string result = new string(AdsReader.ReadChars(length));
                         result = result.Substring(0, result.IndexOf('\0'));
 
@@ -1101,6 +1105,7 @@ namespace AppSinamicFansRunTimeReset
                         hNewVarHandle = adsClientPLC.CreateVariableHandle(
                             "Ctrl.ServoDrives[1].ServoDrivesS120.sParamHmiS120.iProfibusSlaveAdr");
                         adsClientPLC.Read(hNewVarHandle, dataStream4PortNo);
+                        adsClientPLC.DeleteVariableHandle(hNewVarHandle);
                         Data16 = (uint)PortNoReader.ReadInt16();
                         Data16 = Data16 + 4096;
                         dataStream4PortNo.Position = 0;
@@ -1122,6 +1127,7 @@ namespace AppSinamicFansRunTimeReset
                         hNewVarHandle =
                             adsClientPLC.CreateVariableHandle("Ctrl.sParamHmi.iNumProfibusNetworks");
                         adsClientPLC.Read(hNewVarHandle, dataStream4NoOfProfibusCard);
+                        adsClientPLC.DeleteVariableHandle(hNewVarHandle);
                         iProfiNo = NrOfProfibusReader.ReadInt16();
                         
                         dataStream4NoOfProfibusCard.Position = 0;
@@ -1133,6 +1139,7 @@ namespace AppSinamicFansRunTimeReset
                             adsClientPLC.CreateVariableHandle(strProfibusAddrExpression);
                         
                         int length = adsClientPLC.Read(hNewVarHandle, workStream);
+                        adsClientPLC.DeleteVariableHandle(hNewVarHandle);
                         string result = new string(AdsReader.ReadChars(length));
                         result = result.Substring(0, result.IndexOf('\0'));
 
@@ -1177,6 +1184,7 @@ namespace AppSinamicFansRunTimeReset
                 {
                     hNewVarHandle = adsClientPLC.CreateVariableHandle(strIdSymbol);
                     adsClientPLC.Read(hNewVarHandle, dataStream4AxisID);
+                    adsClientPLC.DeleteVariableHandle(hNewVarHandle);
                     Data8 = DrvIdReader.ReadByte();
                     dataStream4AxisID.Position = 0;
                     Console.WriteLine("ID is {0} for {1}", Data8, strIdSymbol);

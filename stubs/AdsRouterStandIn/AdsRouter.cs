@@ -31,7 +31,7 @@ namespace AdsRouterStandIn
         private const byte ErrDriveObjNotExisting = 0x19;
 
         private readonly Dictionary<string, string> symbols = new Dictionary<string, string>();
-        private readonly List<string> handles = new List<string>();
+        private readonly List<string> handles = new List<string>(); //by handle - 1, null once released
         private readonly HashSet<string> cardNetIds = new HashSet<string>();
         private readonly HashSet<int> driveObjects = new HashSet<int>();
         private readonly TcpListener listener;
@@ -51,6 +51,14 @@ namespace AdsRouterStandIn
         /// How many of the next drive requests the drive unit answers with "device busy" (set by a test).
         /// </summary>
         public int BusyRequests;
+
+        /// <summary>
+        /// PLC symbol handles created and not released yet.
+        /// </summary>
+        public int OpenHandles
+        {
+            get { return handles.FindAll(name => name != null).Count; }
+        }
 
         public AdsRouter(string machineFile, int port)
         {
@@ -205,7 +213,7 @@ namespace AdsRouterStandIn
         }
 
         /// <summary>
-        /// PLC: symbol handles by name, values by handle
+        /// PLC: a new symbol handle by name each time, values by handle, release of a handle
         /// </summary>
         private uint Plc(int group, int offset, int readLength, byte[] writeData, ref byte[] readData)
         {
@@ -213,17 +221,24 @@ namespace AdsRouterStandIn
             {
                 string name = Encoding.ASCII.GetString(writeData).TrimEnd('\0');
                 if (!symbols.ContainsKey(name)) return AdsErrSymbolNotFound;
-                if (!handles.Contains(name)) handles.Add(name);
-                readData = BitConverter.GetBytes(handles.IndexOf(name) + 1);
+                handles.Add(name);
+                readData = BitConverter.GetBytes(handles.Count);
                 return 0;
             }
             if (group == SymbolAccess.ValueByHandle)
             {
-                if (offset < 1 || offset > handles.Count) return AdsErrSymbolNotFound;
+                if (offset < 1 || offset > handles.Count || handles[offset - 1] == null) return AdsErrSymbolNotFound;
                 string value = symbols[handles[offset - 1]];
                 long number;
                 readData = long.TryParse(value, out number) ? BitConverter.GetBytes(number) : Encoding.ASCII.GetBytes(value);
                 Array.Resize(ref readData, readLength); //integers little-endian, strings zero-padded
+                return 0;
+            }
+            if (group == SymbolAccess.ReleaseHandle)
+            {
+                int handle = BitConverter.ToInt32(writeData, 0);
+                if (handle < 1 || handle > handles.Count || handles[handle - 1] == null) return AdsErrSymbolNotFound;
+                handles[handle - 1] = null;
                 return 0;
             }
             return AdsErrInvalidGroup;

@@ -11,6 +11,9 @@ namespace TwinCAT.Ads.TypeSystem
         /// <summary>Index group: value of a symbol, by its handle (index offset).</summary>
         public const int ValueByHandle = 0xF005;
 
+        /// <summary>Index group: release a handle (written as the data).</summary>
+        public const int ReleaseHandle = 0xF006;
+
         public static byte[] EncodeName(string name)
         {
             return Encoding.ASCII.GetBytes(name + "\0");

@@ -89,6 +89,11 @@ namespace TwinCAT.Ads
             return BitConverter.ToInt32(handle.GetBuffer(), 0);
         }
 
+        public void DeleteVariableHandle(int variableHandle)
+        {
+            Write(SymbolAccess.ReleaseHandle, 0, new AdsStream(BitConverter.GetBytes(variableHandle)), 0, 4);
+        }
+
         /// <summary>
         /// Reads the value behind a handle into the stream from its start; the position is left as it is.
         /// </summary>

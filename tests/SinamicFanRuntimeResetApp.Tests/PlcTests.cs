@@ -24,6 +24,7 @@ namespace SinamicFanRuntimeResetApp.Tests
                 Assert.True(tool.Get<GroupBox>("groupBoxCoolpik").Enabled);
                 Assert.False(tool.Get<GroupBox>("groupBoxToolingPlateSlave").Enabled);
                 Assert.Equal("", tool.Text("lblIdToolPlateSlave"));
+                Assert.Equal(0, tool.Router.OpenHandles);
             }
         }
 
@@ -46,6 +47,7 @@ namespace SinamicFanRuntimeResetApp.Tests
                 tool.Choose("cmbxMachineType", "HyPET, HyPET_HPP");
                 Assert.Equal("4099", tool.Text("txtPortNumber"));
                 Assert.Equal("5.35.120.44.4.1", tool.Text("txtIpAddress"));
+                Assert.Equal(0, tool.Router.OpenHandles);
             }
         }
     }
