@@ -227,7 +227,7 @@ namespace AdsRouterStandIn
             }
             if (group == SymbolAccess.ValueByHandle)
             {
-                if (offset < 1 || offset > handles.Count || handles[offset - 1] == null) return AdsErrSymbolNotFound;
+                if (!IsOpenHandle(offset)) return AdsErrSymbolNotFound;
                 string value = symbols[handles[offset - 1]];
                 long number;
                 readData = long.TryParse(value, out number) ? BitConverter.GetBytes(number) : Encoding.ASCII.GetBytes(value);
@@ -237,11 +237,16 @@ namespace AdsRouterStandIn
             if (group == SymbolAccess.ReleaseHandle)
             {
                 int handle = BitConverter.ToInt32(writeData, 0);
-                if (handle < 1 || handle > handles.Count || handles[handle - 1] == null) return AdsErrSymbolNotFound;
+                if (!IsOpenHandle(handle)) return AdsErrSymbolNotFound;
                 handles[handle - 1] = null;
                 return 0;
             }
             return AdsErrInvalidGroup;
+        }
+
+        private bool IsOpenHandle(int handle)
+        {
+            return handle >= 1 && handle <= handles.Count && handles[handle - 1] != null;
         }
 
         /// <summary>
